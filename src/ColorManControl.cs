@@ -301,7 +301,7 @@ public class ColorManControl : MonoBehaviour {
 	/// </summary>
 	void TouchToMove()
 	{
-		if (Input.touchCount >= 1 && !bl_ToCenterPos && !bl_RotatePosToLeft && !bl_RotatePosToRight && bl_CanRotate) {
+		if (Input.touchCount >= 1 && !bl_ToCenterPos && !bl_RotatePosToLeft && !bl_RotatePosToRight && !bl_RstRotate && bl_CanRotate) {
 			ft_time_NoTouch = 0f;
 			
 			if (!bl_CanRotateTouchYPos) {

@@ -79,7 +79,9 @@ public class FigureTests
     public void RotationCentreAndPositionResetsTurnTheFigureBackToItsPose()
     {
         Game game = new Game("mainplay");
-        game.Do("touch 360 900 30", "wait 1", "send colorman SetRstRotate", "wait 1");
+        game.Do("touch 360 900 30", "wait 1", "send colorman SetRstRotate", "touch 360 900 30 0.1");
+        Assert.InRange(Game.Turn, 170, 180);
+        game.Do("wait 1");
         Assert.Equal(180, Game.Turn, 2);
         game.Do("send colorman SetRotateState 4", "touch 360 900 -15 0.5", "wait 1", "send colorman SetToCenterPos", "wait 5");
         Assert.Equal(180, Game.Turn, 2);
