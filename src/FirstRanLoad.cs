@@ -17,7 +17,8 @@ public class FirstRanLoad : MonoBehaviour {
 	private const int it_StartLastFrameNum		=	3;
 	
 	private Texture[] FirstCartoon;
-	private float	ft_MusicTime	=	2.3f;			private float ft_NowFrameTime;
+	private float	ft_MusicTime	=	2.3f;
+	private float	ft_NowFrameTime;
 	private int		it_NowFrameNum;
 	private Rect	CartoonRect;
 	
@@ -30,7 +31,7 @@ public class FirstRanLoad : MonoBehaviour {
 	{
 		FirstCartoon	=	Resources.LoadAll<Texture>(str_FirstCartoonFile);
     	
-    	CartoonRect		=	new Rect(0, 0, (float)Screen.width, (float)Screen.height);
+    	CartoonRect		=	new Rect(0, 0, Screen.width, Screen.height);
     	
     	AudioBackGround			=	gameObject.AddComponent<AudioSource>();
     	AudioBackGround.clip	=	AudioClipBackGround;
