@@ -97,19 +97,19 @@ public class ColorManControl : MonoBehaviour {
 			// States 2 to 5 rotate around a fixed world point near the matching limb; any other
 			// value, including 1, does no rotation.
 			switch (it_RotateState) {
-			case 0: //0 -- 居中
+			case RotateCenter: //0 -- 居中
 				transform.Rotate (0, ft_Rotate, 0);
 				break;
-			case 2: //2 -- 左手
+			case RotateLeftHand: //2 -- 左手
 				RotateRoundLeftHand();
 				break;
-			case 3: //3 -- 右手
+			case RotateRightHand: //3 -- 右手
 				RotateRoundRightHand();
 				break;
-			case 4: //4 -- 左脚
+			case RotateLeftLeg: //4 -- 左脚
 				RotateRoundLeftLeg();
 				break;
-			case 5: //5 -- 右脚
+			case RotateRightLeg: //5 -- 右脚
 				RotateRoundRightLeg();
 				break;
 				default:
@@ -346,14 +346,14 @@ public class ColorManControl : MonoBehaviour {
 		if (bl_CanBigAni) {
 			if (ft_Rotate > 30 || ft_Rotate < -30) {
 				// Upper bound is exclusive, so only cases 0 to 2 occur.
-				switch (Random.Range (0, 3)) {
-				case 0:
+				switch (Random.Range (0, it_BigAniCount)) {
+				case it_RanBigDance:
 					SendMessage(str_CAniToBigDance);
 					break;
-				case 1:
+				case it_RanBigOneS:
 					SendMessage(str_CAniToBigOneS);
 					break;
-				case 2:
+				case it_RanBigToBack:
 					SendMessage(str_CAniToBigToBack);
 					break;
 				default:
