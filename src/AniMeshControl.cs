@@ -792,8 +792,7 @@ public class AniMeshControl : MonoBehaviour
         // competing animation bools are cleared instead, and nothing is started.
         if (animator_ColorMan.GetCurrentAnimatorStateInfo(0).IsName(str_Stand))//if初始是真；
         {
-            // 9 is it_RanBigDance.
-            StartAni(9);
+            StartAni(it_RanBigDance);
 
             it_RanAni = it_RanNoAni;
             // Zeroing the idle timer stops a random small animation from starting right after a
@@ -802,9 +801,9 @@ public class AniMeshControl : MonoBehaviour
         }
         else
         {
-            // StopAni(9) clears the small bools and the other two big bools but leaves BigDance
-            // itself unchanged.
-            StopAni(9);
+            // This clears the small bools and the other two big bools but leaves BigDance itself
+            // unchanged.
+            StopAni(it_RanBigDance);
             it_RanAni = it_RanNoAni;
             ft_TimeNoTouch = 0;
         }
@@ -850,8 +849,8 @@ public class AniMeshControl : MonoBehaviour
         //所有相关RanAni关闭;
         SetStartRanAni(false);
 
-        // Random.Range(0, 2) returns 0 or 1, matching it_OutBye and it_OutNoAway.
-        switch (UnityEngine.Random.Range(0, 2))
+        // Returns 0 or 1, matching it_OutBye and it_OutNoAway.
+        switch (UnityEngine.Random.Range(0, it_OutCartoonCount))
         {
             case it_OutBye:
                 SetAniToOutBye(true);
@@ -871,7 +870,7 @@ public class AniMeshControl : MonoBehaviour
         // been reset.
         StopAniAll();
         // Returns 0 or 1, matching it_InBow and it_InHello.
-        switch (UnityEngine.Random.Range(0, 2))
+        switch (UnityEngine.Random.Range(0, it_InCartoonCount))
         {
             case it_InBow:
                 SetAniToInBow(true);
