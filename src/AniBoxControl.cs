@@ -67,8 +67,7 @@ public class AniBoxControl : MonoBehaviour
         SetOpenDoors(false);
         // Random.Range with int arguments excludes the upper bound, so this yields only 1 or 2, an
         // even split between the two close animations.
-        int intRandom = Random.Range(1, 3);
-        if (intRandom == 1)
+        if (Random.Range(1, 3) == 1)
         {
             SetCloseDoor001(true);
         }
@@ -82,8 +81,7 @@ public class AniBoxControl : MonoBehaviour
         // Both close flags are cleared before picking an open animation, for the same reason as in
         // BoxCloseDoor.
         SetColseDoors(false);
-        int intRandom = Random.Range(1, 3);
-        if (intRandom == 1)
+        if (Random.Range(1, 3) == 1)
         {
             SetOpenDoor001(true);
         }
